@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Gateway.WebServiceToolkitVersion2.Example.WebService" %>
