@@ -4,6 +4,9 @@ using System.Data.Common;
 using Gateway.WebServiceToolkitVersion2;
 using Xunit;
 
+// One test at a time: a test run once crashed in Mono with this domain's test beside the served ones.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Gateway.WebServiceToolkitVersion2.Tests
 {
     /// <summary>
@@ -13,7 +16,8 @@ namespace Gateway.WebServiceToolkitVersion2.Tests
     {
         /// <summary>
         /// Runs in a fresh application domain: once a test has made an HttpContext, Mono reads
-        /// settings through ASP.NET's configuration, which does not see App.config.
+        /// settings through ASP.NET's configuration, which does not see App.config. The domain ends
+        /// with the test run rather than by AppDomain.Unload, which is fragile under Mono.
         /// </summary>
         [Fact]
         public void ConfiguredProvider_GivesItsCommandAndAdapter()
@@ -22,16 +26,9 @@ namespace Gateway.WebServiceToolkitVersion2.Tests
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
             setup.ConfigurationFile = typeof(ConfigurationTests).Assembly.Location + ".config";
             AppDomain domain = AppDomain.CreateDomain("Configuration", null, setup);
-            try
-            {
-                domain.DoCallBack(ReadProvider);
-                Assert.Equal("Data Source=unused.db Mono.Data.Sqlite.SqliteCommand Mono.Data.Sqlite.SqliteDataAdapter",
-                    domain.GetData("Provider"));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            domain.DoCallBack(ReadProvider);
+            Assert.Equal("Data Source=unused.db Mono.Data.Sqlite.SqliteCommand Mono.Data.Sqlite.SqliteDataAdapter",
+                domain.GetData("Provider"));
         }
 
         private static void ReadProvider()
