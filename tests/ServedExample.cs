@@ -51,6 +51,11 @@ namespace Gateway.WebServiceToolkitVersion2.Tests
                 {
                     Thread.Sleep(500);
                 }
+                catch
+                {
+                    Dispose();
+                    throw;
+                }
             }
         }
 
