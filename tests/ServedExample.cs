@@ -24,12 +24,12 @@ namespace Gateway.WebServiceToolkitVersion2.Tests
 
         public ServedExample()
         {
-            ExampleFolder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(ExampleFolder, "example", "serve")))
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "example", "serve")))
             {
-                ExampleFolder = Path.GetDirectoryName(ExampleFolder.TrimEnd('/'));
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
-            ExampleFolder = Path.Combine(ExampleFolder, "example");
+            ExampleFolder = Path.Combine(root, "example");
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
