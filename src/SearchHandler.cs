@@ -110,9 +110,11 @@ namespace Gateway.WebServiceToolkitVersion2
             }
             else
             {
-                XmlReader r = new XmlTextReader(HttpContext.Current.Server.MapPath(ToolKitConfiguration.ThesaurusPath));
-                thesDoc = new XmlDocument();
-                thesDoc.Load(r);
+                using (XmlReader r = new XmlTextReader(HttpContext.Current.Server.MapPath(ToolKitConfiguration.ThesaurusPath)))
+                {
+                    thesDoc = new XmlDocument();
+                    thesDoc.Load(r);
+                }
                 HttpContext.Current.Cache["ThesaurusTerms"] = thesDoc;
             }
             return thesDoc;
@@ -138,7 +140,7 @@ namespace Gateway.WebServiceToolkitVersion2
                     parentNode = FindTermByUid(xmlDoc, uid);
                     results.Add(uid);
                 }
-                if (parentNode.HasChildNodes)
+                if (parentNode != null && parentNode.HasChildNodes)
                 {
                     List<string> childTermList = new List<string>();
 

@@ -17,9 +17,10 @@ namespace Gateway.WebServiceToolkitVersion2
             string stylesheet = string.Empty;
             try
             {
-                StreamReader rd = File.OpenText(HttpContext.Current.Server.MapPath(filepath));
-                stylesheet = rd.ReadToEnd();
-                rd.Close();
+                using (StreamReader rd = File.OpenText(HttpContext.Current.Server.MapPath(filepath)))
+                {
+                    stylesheet = rd.ReadToEnd();
+                }
                 return stylesheet;
             }
             catch (Exception)

@@ -66,6 +66,10 @@ namespace Gateway.WebServiceToolkitVersion2.Tests
             string all = Summary(Request("thesaurus-all",
                 "<what><thesaurus_items><item uid=\"All Monument Types\" value=\"All\" /></thesaurus_items></what>"), 0, 9);
             Assert.Equal(new[] { "MON1", "MON2", "MON3", "MON4", "MON5", "MON6", "MON7" }, Uids(all));
+
+            string unknown = Summary(Request("thesaurus-unknown", "<what><thesaurus_items><item uid=\"MT99\" value=\"None\" />"
+                + "<item uid=\"MT5\" value=\"Defence\" /></thesaurus_items></what>"), 0, 9);
+            Assert.Equal(new[] { "MON5" }, Uids(unknown));
         }
 
         [Fact]
